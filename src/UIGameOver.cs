@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UIGameOver : MonoBehaviour {
+
+	public static UIGameOver _instance;
+	public GameObject GameOverUI;
+
+	void Awake () {
+		_instance = this;
+	}
+}
