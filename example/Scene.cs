@@ -81,7 +81,9 @@ public class Scene
 
 		player = Make("Player", root);
 		player.tag = "Player";
-		player.AddComponent<Player>();
+		Player playerScript = player.AddComponent<Player>();
+		playerScript.InsertshellClip = Sound("insertshell");
+		playerScript.BoltpullClip = Sound("boltpull");
 		player.AddComponent<BoxCollider>();
 		gun = Make("Gun", player);
 		Animation animation = gun.AddComponent<Animation>();

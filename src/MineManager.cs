@@ -41,6 +41,7 @@ public class MineManager : MonoBehaviour
         if (CountDownTime >= CountDown)                        //如果玩家游戏时间内没拆除炸弹并且倒计时到了
         {
             Fire.SetActive(true);
+            MineBomb();
             Messenger<bool>.Broadcast("showGameOver", false);		// 此方法用来显示游戏失败的界面
             // Deactivating stops Update, so the fail broadcast is sent only once.
             this.gameObject.SetActive(false);
