@@ -5,9 +5,10 @@ using UnityEngine;
 // Loads the example's scene afresh, as the game starts it, and runs its frames.
 static class Play
 {
-	public static Scene Load(int level = 1, int[] waves = null, bool alternativeTutorial = false)
+	public static Scene Load(int level = 1, int[] waves = null, bool alternativeTutorial = false, int savedTutorial = 0)
 	{
 		Engine.Clear();
+		PlayerPrefs.SetInt("TUTORIAL", savedTutorial);
 		EnemyManager.EnemyNumbers = 0;
 		Player.CurLifeValue = 100;
 		Data.ShenyinKai = true;
