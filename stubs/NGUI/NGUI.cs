@@ -68,8 +68,11 @@ public class InvDatabase : MonoBehaviour
 		{
 			List<InvDatabase> found = new List<InvDatabase>();
 			foreach (GameObject go in Engine.objects)
-				if (go.activeInHierarchy && go.GetComponent<InvDatabase>() != null)
-					found.Add(go.GetComponent<InvDatabase>());
+			{
+				InvDatabase db = go.GetComponent<InvDatabase>();
+				if (db != null && go.activeInHierarchy)
+					found.Add(db);
+			}
 			return found;
 		}
 	}
