@@ -77,6 +77,8 @@ public class EnemyManager : MonoBehaviour {
 			max = _roundEnemyNum;
 		// The float Random.Range excludes max, so the cast yields 1 to max-1 except when max is 1.
 		Enemy.fightingGCount = (int)(Random.Range(1.0f, max));//此处随机1到max，表示为1分组
+		Enemy.randomWalkGCount = 0;
+		Enemy.hideGCount = 0;
 		
 		int leftEnemy = _roundEnemyNum-Enemy.fightingGCount;
 		if(leftEnemy >= 1)
@@ -88,8 +90,6 @@ public class EnemyManager : MonoBehaviour {
 			Enemy.randomWalkGCount = (int)(Random.Range(1.0f, maxNum+0.1f));
 		}
 
-		// If the previous branch was skipped, randomWalkGCount keeps its value from an earlier
-		// wave.
 		leftEnemy = _roundEnemyNum - Enemy.fightingGCount-Enemy.randomWalkGCount;
 		if (leftEnemy >= 1)
 		{

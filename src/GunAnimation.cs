@@ -84,14 +84,14 @@ public class GunAnimation : MonoBehaviour {
 
 		canAttack = false;
 		animation.Stop();
-		// Speed is reset here because shootFast sets it to 2.5.
+		// Plays at normal speed.
 		animation["shoot1"].speed = 1.0f;
 		animation.Play("shoot1");
 	}
 	
 	public void shootFast()
 	{
-		animation["shoot1"].speed = 2.5f;
+		animation["shootfast"].speed = 2.5f;
 		animation.Play("shootfast");
 	}
 	

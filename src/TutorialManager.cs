@@ -305,7 +305,7 @@ public class TutorialManager : MonoBehaviour
             if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 2)
             {
                 Tutorials[12].SetActive(false);
-                FireBtn.GetComponent<UISprite>().depth = 53;   //这里加个射击按钮
+                FireBtn.GetComponent<UISprite>().depth = 11;   // kept below the overlay while the grenade step shows
             }
     
            

@@ -29,20 +29,21 @@ public class LevelTests
 	[Fact]
 	public void CustomModeRunsItsWavesAndIsWon()
 	{
-		Play.Start(1, new int[] { 2, 3 });
+		Play.Start(1, new int[] { 3, 2 });
 		Assert.Equal(5, Data.RenWuJiShaShu);
 		Assert.Equal("Wave 1", UIGameIn.instance.MsgLabel.text);
 		Play.Run(1.05f);
-		Assert.Equal(2, Play.Enemies().Length);
-
-		Kill(2);
-		Assert.Equal("Wave 2", UIGameIn.instance.MsgLabel.text);
-		Assert.Equal("2/5", UIGameIn.instance.KillLabel.text);
-		Play.Run(1.05f);
 		Assert.Equal(3, Play.Enemies().Length);
-		Assert.Empty(GameObject.FindGameObjectsWithTag("GangstersDeath"));
 
 		Kill(3);
+		Assert.Equal("Wave 2", UIGameIn.instance.MsgLabel.text);
+		Assert.Equal("3/5", UIGameIn.instance.KillLabel.text);
+		Assert.Equal(2, Enemy.fightingGCount + Enemy.randomWalkGCount + Enemy.hideGCount);
+		Play.Run(1.05f);
+		Assert.Equal(2, Play.Enemies().Length);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("GangstersDeath"));
+
+		Kill(2);
 		Assert.True(UIGameOver._instance.GameOverUI.activeSelf);
 		Assert.Equal("Mission Complete", UIGameOver._instance.ResultLabel.text);
 		Assert.Equal(0, EnemyManager.EnemyNumbers);

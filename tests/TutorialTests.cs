@@ -40,6 +40,19 @@ public class TutorialTests
 	}
 
 	[Fact]
+	public void GrenadeStepOnLevel2LiftsTheGrenadeButtonAlone()
+	{
+		TutorialManager manager = Play.Load(2).tutorial.GetComponent<TutorialManager>();
+		TutorialManager.TutorialIndex = 13;
+		UIGameIn.instance.GameInUI.SetActive(true);
+		UIGameIn.instance.SimpleTutorial.SetActive(true);
+		Engine.Frame(1 / 30f);
+		Assert.True(manager.Tutorials[13].activeSelf);
+		Assert.Equal(54, manager.GrenadeBtn.GetComponent<UISprite>().depth);
+		Assert.Equal(11, manager.FireBtn.GetComponent<UISprite>().depth);
+	}
+
+	[Fact]
 	public void LifeIsHeldAt60InTheEarlyStepsAndTheTutorialEndsAtGameOver()
 	{
 		Scene scene = Play.Start(1);

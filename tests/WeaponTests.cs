@@ -21,6 +21,16 @@ public class WeaponTests
 	}
 
 	[Fact]
+	public void FastShotPlaysAtTwoAndAHalfTimesTheSpeed()
+	{
+		scene.gun.GetComponent<GunAnimation>().shootFast();
+		Play.Run(0.1f);
+		Assert.True(Gun.IsPlaying("shootfast"));
+		Play.Run(0.1f);
+		Assert.False(Gun.isPlaying);
+	}
+
+	[Fact]
 	public void ShellGunReloadInsertsFourShellsThenDraws()
 	{
 		Data.ShiYongQiang = 2;
