@@ -76,7 +76,7 @@ public class TutorialManager : MonoBehaviour
 
         // While the early steps run on level 1, life is pinned at 60 every frame so the heal step
         // has room to fill.
-        if(TutorialIndex <= 8 && !GameBegin.activeSelf && !UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 1 && Data.MoShi == 0)
+        if(TutorialIndex <= 8 && !GameBegin.activeSelf && !UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 1 && Data.MoShi == Data.Mode.Normal)
         {
             Player.CurLifeValue = 60;
             BloodValue.text = "60/100";
@@ -87,7 +87,7 @@ public class TutorialManager : MonoBehaviour
         // index 0 never reading the previous entry.
         if (TutorialIndex < Tutorials.Length)
         {
-            if (Data.MoShi == 0)
+            if (Data.MoShi == Data.Mode.Normal)
             {
                 if (TutorialIndex == 0 && Data.descCount < 1 && UIMapSelect._instance.MapUI.activeSelf)
                 {

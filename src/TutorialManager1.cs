@@ -72,7 +72,7 @@ public class TutorialManager1 : MonoBehaviour
     {
 
         // Pins life at 60 during the early steps on level 1 so healing can be shown.
-        if (TutorialIndex <= 8 && !GameBegin.activeSelf && !UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 1 && Data.MoShi == 0)
+        if (TutorialIndex <= 8 && !GameBegin.activeSelf && !UIGameIn.instance.SimpleTutorial.activeSelf && UIGameIn.instance.GameInUI.activeSelf && UIMenuBase.CurrentSelectLevel == 1 && Data.MoShi == Data.Mode.Normal)
         {
             Player.CurLifeValue = 60;
             BloodValue.text = "60/100";
@@ -81,7 +81,7 @@ public class TutorialManager1 : MonoBehaviour
 
         if (TutorialIndex < Tutorials.Length)
         {
-            if (Data.MoShi == 0)
+            if (Data.MoShi == Data.Mode.Normal)
             {
                 if (TutorialIndex == 0 && Data.descCount < 1 && UIMapSelect._instance.MapUI.activeSelf)
                 {
