@@ -115,58 +115,57 @@ public class EnemyManager : MonoBehaviour {
 	{
 		// Never spawns more than the kills still needed, e.g. 12 needed, 10 killed, wave of 5
 		// gives 2.
-		int sum = Data.RenWuJiShaShu - Data.JiShaShu;
-		int c = 0;
-		if(_roundEnemyNum <= sum)
+		int killsLeft = Data.RenWuJiShaShu - Data.JiShaShu;
+		int spawnCount = 0;
+		if(_roundEnemyNum <= killsLeft)
 		{
-			c = _roundEnemyNum;
+			spawnCount = _roundEnemyNum;
 		}
 		else
 		{
-			c = sum;
+			spawnCount = killsLeft;
 		}
 
 		Enemy.ResetGangster();
 		DestroyDieEnemy();
 		GameObject[] points = GameObject.FindGameObjectsWithTag("GangstersPoint");
-		GameObject[] spoints = GameObject.FindGameObjectsWithTag("TutorialPoint");
+		GameObject[] tutorialPoints = GameObject.FindGameObjectsWithTag("TutorialPoint");
 		// With no spawn points tagged in the scene, nothing spawns.
 		if (points.Length <= 0)
 		{
 			return;
 		}
 
-		ArrayList a = new ArrayList();
-		a.Clear();
+		ArrayList usablePoints = new ArrayList();
 		
 		// Early normal levels use the tutorial points until the tutorial reaches step 15.
-		if (UIMenuBase.CurrentSelectLevel < 3 && spoints.Length>0 && Data.MoShi == Data.Mode.Normal && TutorialManager.TutorialIndex < 15)
+		if (UIMenuBase.CurrentSelectLevel < 3 && tutorialPoints.Length>0 && Data.MoShi == Data.Mode.Normal && TutorialManager.TutorialIndex < 15)
 		{
-			for (int i = 0; i < spoints.Length; i++)
+			for (int i = 0; i < tutorialPoints.Length; i++)
 			{
-				a.Add(spoints[i]);
+				usablePoints.Add(tutorialPoints[i]);
 			}
 		}
 		else
 		{
 			for (int i = 0; i < points.Length; i++)
 			{
-				a.Add(points[i]);
+				usablePoints.Add(points[i]);
 			}
 		}
 
-		for (int i=0;i<c;i++)
+		for (int i=0;i<spawnCount;i++)
 		{
-			int num = Random.Range(0, a.Count);
-			GameObject p = (GameObject)a[num];
+			int num = Random.Range(0, usablePoints.Count);
+			GameObject p = (GameObject)usablePoints[num];
 			Instantiate(EnemyPrefab, p.transform.position, Quaternion.identity);
 
 			EnemyNumbers++;
 			if (TutorialManager.TutorialIndex < 16 && Data.MoShi == Data.Mode.Normal && UIMenuBase.CurrentSelectLevel == 2)
 			{
-				// On level 2 during the tutorial each point is used once; if c exceeds the point
-				// count, a becomes empty and Random.Range returns 0 on an empty list.
-				a.Remove(p);
+				// On level 2 during the tutorial each point is used once, so a wave needs as many
+				// tutorial points as enemies.
+				usablePoints.Remove(p);
 			}
 		}
 	}
