@@ -76,7 +76,7 @@ public class MineManager : MonoBehaviour
                 Messenger<bool>.Broadcast("showGameOver", true);		// 此方法用来显示游戏成功的界面
                 // Hiding the mine also stops Update, so the countdown can no longer broadcast a
                 // fail after this success.
-                this.gameObject.transform.gameObject.SetActive(false); //这里把自己隐藏掉
+                this.gameObject.SetActive(false); //这里把自己隐藏掉
                 UIGameIn.instance.MineDesmantle.SetActive(false);
             }
         }
@@ -100,7 +100,7 @@ public class MineManager : MonoBehaviour
     void MineBomb()   //地雷爆炸
     {
         GameObject[] Gangsters = GameObject.FindGameObjectsWithTag("Gangsters");
-        GameObject play = GameObject.FindGameObjectWithTag("Player");
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
 
         for (int i = 0; i < Gangsters.Length; i++)
         {
@@ -120,29 +120,29 @@ public class MineManager : MonoBehaviour
 
                 Gangster.SendMessage("ApplyDamage", false);
                 //apply explosion force
-                Rigidbody GTR = Gangster.AddComponent("Rigidbody") as Rigidbody;
-                GTR.mass = 10;
+                Rigidbody gangsterBody = Gangster.AddComponent("Rigidbody") as Rigidbody;
+                gangsterBody.mass = 10;
                 Gangster.rigidbody.AddForce(dir * 5000 * (10 - distance) * 0.1f);
             }
         }
 
 
-        float distance0 = Vector3.Distance(play.transform.position, transform.position);
-        if (distance0 <= 5)
+        float playerDistance = Vector3.Distance(player.transform.position, transform.position);
+        if (playerDistance <= 5)
         {
-            Vector3 dir0 = Vector3.Normalize(play.transform.position - transform.position);
-            if (Mathf.Abs(dir0.z) > Mathf.Abs(dir0.x))
+            Vector3 playerDir = Vector3.Normalize(player.transform.position - transform.position);
+            if (Mathf.Abs(playerDir.z) > Mathf.Abs(playerDir.x))
             {
-                dir0.y = Mathf.Abs(dir0.z);
+                playerDir.y = Mathf.Abs(playerDir.z);
             }
-            else dir0.y = Mathf.Abs(dir0.x);
+            else playerDir.y = Mathf.Abs(playerDir.x);
 
             // Any player in range dies outright, whatever their remaining life.
             Player.CurLifeValue = 0;
             //apply explosion force
-            Rigidbody GTR0 = play.AddComponent("Rigidbody") as Rigidbody;
-            GTR0.mass = 10;
-            play.rigidbody.AddForce(dir0 * 5000 * (10 - distance0) * 0.1f);
+            Rigidbody playerBody = player.AddComponent("Rigidbody") as Rigidbody;
+            playerBody.mass = 10;
+            player.rigidbody.AddForce(playerDir * 5000 * (10 - playerDistance) * 0.1f);
         }
 
     }
