@@ -8,10 +8,6 @@ public class EnemySoundController : MonoBehaviour {
 	public AudioClip M4a1clipin;
 	public AudioClip M4a1clipout;
 	private AudioSource source;
-	private int index = 0;
-	private float steptime = 0;
-	private float dieVolume = 1.0f;
-	private int st = 1;
 
 
 
